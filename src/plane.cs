@@ -479,7 +479,7 @@ public class plane : MonoBehaviour
         }       
         
         //hitBox dec
-        if (state != PlaneState.Crashed)
+        if (state != PlaneState.Crashed && state != PlaneState.Destroyed)
         {
             // The first hit box flagged ishit starts the crash. The break keeps the effects from
             // playing more than once.
