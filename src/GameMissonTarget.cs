@@ -1,0 +1,4 @@
+public static class GameMissonTarget
+{
+    public static float pitch = 1;
+}

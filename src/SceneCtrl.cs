@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class SceneCtrl : MonoBehaviour
+{
+    public static void LoadPage(string name)
+    {
+        SceneManager.LoadScene(name);
+    }
+}
