@@ -55,10 +55,11 @@ public static class Host
         gui.GetComponent<GUICtrl>().CrashOverlay.SetActive(false);
         var win = Make("Win", gui, typeof(RectTransform), typeof(Win), typeof(CanvasGroup));
         win.GetComponent<CanvasGroup>().blocksRaycasts = false;
-        win.GetComponent<Win>().MedalOne = Rect("MedalOne", win);
-        win.GetComponent<Win>().MedalTwo = Rect("MedalTwo", win);
-        win.GetComponent<Win>().MedalThree = Rect("MedalThree", win);
-        win.GetComponent<Win>().TopBanner = Rect("TopBanner", win);
+        var screen = win.GetComponent<Win>();
+        screen.MedalOne = Rect("MedalOne", win);
+        screen.MedalTwo = Rect("MedalTwo", win);
+        screen.MedalThree = Rect("MedalThree", win);
+        screen.TopBanner = Rect("TopBanner", win);
         Make("ControlUI", null).tag = "ControlUI";
 
         var plane = Make("Plane", Make("PlaneHolder", Make("Level", null)), typeof(plane), typeof(Rigidbody), typeof(AudioSource)).GetComponent<plane>();
@@ -70,10 +71,8 @@ public static class Host
         plane.hitBoxList = new[] { hitBox.GetComponent<HitDetect>() };
         var wheels = Make("wheels", plane.gameObject);
         plane.wheelList = new[] { wheels };
-        plane.bw1 = Make("bw1", wheels, typeof(WheelCollider)).GetComponent<WheelCollider>();
-        plane.bw2 = Make("bw2", wheels, typeof(WheelCollider)).GetComponent<WheelCollider>();
-        plane.fw1 = Make("fw1", wheels, typeof(WheelCollider)).GetComponent<WheelCollider>();
-        plane.fw2 = Make("fw2", wheels, typeof(WheelCollider)).GetComponent<WheelCollider>();
+        WheelCollider Wheel(string name) => Make(name, wheels, typeof(WheelCollider)).GetComponent<WheelCollider>();
+        (plane.bw1, plane.bw2, plane.fw1, plane.fw2) = (Wheel("bw1"), Wheel("bw2"), Wheel("fw1"), Wheel("fw2"));
         plane.flyEffect = Make("FlyEffect", plane.gameObject, typeof(FlyEffect), typeof(ParticleSystem)).GetComponent<FlyEffect>();
         plane.planeExpEffect = Make("Explosion", plane.gameObject, typeof(ParticleSystem));
         plane.fireEffect = Make("fireEffect", null, typeof(ParticleSystem));
