@@ -41,6 +41,10 @@ public class Win : MonoBehaviour
 			transform.parent.GetComponent<GUICtrl> ().ChangeView ();
 		}
 		GameObject.Find ("GamePlane").GetComponent<plane> ().Stop ();
+		// A screen shown again after Retry starts from its hidden medals and a fresh rating.
+		Start ();
+		winlevel = 0;
+		count = 0;
 
 		MissionCtrl mc = GameObject.Find ("a_Mission").GetComponent<MissionCtrl> ();
 		// Higher thresholds are checked first, so the best medal the time reaches wins.
@@ -74,12 +78,12 @@ public class Win : MonoBehaviour
 		if (winlevel > 1) {
 			
 			ScaleImage (MedalTwo, Play2, duration + 0.1f);
-			Invoke ("ShowMedalTwo", duration);
+			Invoke ("ShowMedalTwo", duration + 0.1f);
 		}
 		if (winlevel > 2) {
 			
 			ScaleImage (MedalThree, Play3, duration * 2 + 0.1f);
-			Invoke ("ShowMedalThree", duration * 2);
+			Invoke ("ShowMedalThree", duration * 2 + 0.1f);
 		}
 
 	}

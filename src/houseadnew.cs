@@ -55,8 +55,10 @@ public class houseadnew : UIButtonColor
         string[] arr = www.text.Split(new string[] { "-vg-" }, StringSplitOptions.None);
         bannerurl = arr[1].ToString();
         www = new WWW(arr[2].ToString());
-        // LoadImageIntoTexture replaces the size given here with the downloaded image's size.
-        bannerimg = new Texture2D(300, 250, TextureFormat.ARGB32, false);
+        // LoadImageIntoTexture replaces the size given here with the downloaded image's size. Later
+        // banners load into the same texture.
+        if (bannerimg == null)
+            bannerimg = new Texture2D(300, 250, TextureFormat.ARGB32, false);
         yield return www;
         www.LoadImageIntoTexture(bannerimg);
         // resize banner calculations

@@ -326,7 +326,7 @@ public class plane : MonoBehaviour
 		
 		if( Input.anyKey && Mathf.Approximately(movement.delta.sqrMagnitude, 0f))
     	{
-    		dirVector.y = keyMovement.x;
+    		dirVector.y = -keyMovement.x;
     	}
     	else
     	{
@@ -526,8 +526,8 @@ public class plane : MonoBehaviour
         //calculate fly speed             
         if (state == PlaneState.Flying)
         {
-            // Steps by 1 per frame, not per second, before CtrlDeal adjusts it.
-            flySpeed = Mathf.MoveTowards(flySpeed, flySpeedMax , 1f);
+            // Eases back toward flySpeedMax by 1 per second, before CtrlDeal adjusts it.
+            flySpeed = Mathf.MoveTowards(flySpeed, flySpeedMax , 1f * Time.deltaTime);
             CtrlDeal();
             if (startFlyTime > 0)
             {
@@ -549,7 +549,7 @@ public class plane : MonoBehaviour
             DestroyTime = 2;
             rigidbody.constraints = RigidbodyConstraints.FreezeRotationZ;
         }
-        else
+        else if (state != PlaneState.Grounded)
         {
             rigidbody.constraints = RigidbodyConstraints.None;
         }
@@ -648,7 +648,7 @@ public class plane : MonoBehaviour
         // YAW AND BANK  
         if (state == PlaneState.Flying)
         {
-            if (startFlyTime != 0)
+            if (startFlyTime > 0)
             {
                 rigidbody.AddForce(Vector3.up * fallSpeed);
             }

@@ -64,6 +64,8 @@ public class FlightTests
         Assert.Equal(-2, fw2.steerAngle, 2);
         More("release move", "frames 1000");
         Assert.Equal(0, fw1.steerAngle, 1);
+        More("key 1 0", "frames 100");
+        Assert.Equal(-2, fw2.steerAngle, 1);
 
         Run("set fw1 WheelCollider isGrounded true", "frames 1", "set fw1 WheelCollider isGrounded false",
             "set GamePlane Rigidbody velocity 0 0 69", "touch alt 0 80", "frames 1");

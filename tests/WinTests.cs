@@ -94,6 +94,19 @@ public class WinTests
     }
 
     [Fact]
+    public void Retry_ThenWinningAgainRatesAfresh()
+    {
+        Run("set a_Mission MissionCtrl time 45", "send Win OnShow", "frames 20", "send Win Retry",
+            "set a_Mission MissionCtrl time 45", "send Win OnShow", "frames 20");
+        Assert.Equal((6, 2), (Count("ps_Star"), Count("ps_HitWindow")));
+
+        More("send Win Retry", "set a_Mission MissionCtrl time 5", "send Win OnShow", "frames 20");
+        Assert.Equal(6, Count("ps_Star"));
+        Assert.Null(GameObject.Find("GUI/Win/MedalOne"));
+        Assert.Null(GameObject.Find("GUI/Win/TopBanner"));
+    }
+
+    [Fact]
     public void LevelSelect_LoadsLevelSelect()
     {
         Run("send Win LevelSelect");
