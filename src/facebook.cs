@@ -7,10 +7,10 @@ public class facebook : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         // Each press of the button opens the social page externally.
-        button.ButtonPressedEvent += facebookg;       
+        button.ButtonPressedEvent += OpenFacebook;       
 	}
 
-    private void facebookg(tk2dButton evt)
+    private void OpenFacebook(tk2dButton evt)
     {
         Debug.Log("facebook!");
         Application.OpenURL("https://www.facebook.com/ExampleStudio");

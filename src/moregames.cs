@@ -7,10 +7,10 @@ public class moregames : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        button.ButtonPressedEvent += moregamesg;
+        button.ButtonPressedEvent += OpenMoreGames;
     }
 
-    private void moregamesg(tk2dButton evt)
+    private void OpenMoreGames(tk2dButton evt)
     {
         // Store builds differ. One opens a listing by bundle id; otherwise a store search opens.
         if (AdControl.Instance.IsAmazonBuild)

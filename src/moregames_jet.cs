@@ -7,10 +7,10 @@ public class moregames_jet : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        button.ButtonPressedEvent += moregamesg;
+        button.ButtonPressedEvent += OpenMoreGames;
     }
 
-    private void moregamesg(tk2dButton evt)
+    private void OpenMoreGames(tk2dButton evt)
     {
         Debug.Log("moregames!!!");
         // The web store page is used only if OpenURL throws for the market scheme.
