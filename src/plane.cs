@@ -18,7 +18,7 @@ public enum PlaneState
 public class plane : MonoBehaviour
 {
     public bool inverseControls = false;
-    public Vector2 dirVector = new Vector2(0f, 0f);
+    public Vector2 dirVector = Vector2.zero;
       
     public float DestroyTime = 1;
 
@@ -167,13 +167,13 @@ public class plane : MonoBehaviour
         // otherwise it stays null.
         if (hasProppeler && transform.FindChild("model") != null)
         {
-            propeller = transform.FindChild("model").transform.GetChild(0).transform.name == "propeller" ? transform.FindChild("model").transform.GetChild(0).GetComponent<Rotate>() : null;
+            propeller = transform.FindChild("model").GetChild(0).name == "propeller" ? transform.FindChild("model").GetChild(0).GetComponent<Rotate>() : null;
         }
 
         // Moves the plane up one level and puts the camera beside it. The plane must start with a
         // parent, or this throws.
-        transform.parent = transform.parent.transform.parent;
-        ThirdCamera.gameObject.transform.parent = gameObject.transform.parent;
+        transform.parent = transform.parent.parent;
+        ThirdCamera.transform.parent = transform.parent;
 
         if (GameObject.Find("Water"))
         {
@@ -249,8 +249,6 @@ public class plane : MonoBehaviour
     		dirVector.x = flyYangleSpeed * (inverseControls ? movement.delta.y : -movement.delta.y);
     		dirVector.y = flyXangleSpeed * -movement.delta.x;
     	}        
-        float tempZangle = dirVector.x;
-
         // When banked 70 to 120 degrees and still rolling that way, pitch is forced to a fixed
         // -350 torque.
         if (dirVector.y > 0)
@@ -303,8 +301,7 @@ public class plane : MonoBehaviour
             // capped at 9.
             if (Mathf.Abs(Vector3.Angle(rigidbody.velocity, transform.forward)) > 90)
             {
-                Vector3 v = rigidbody.velocity;
-                if (v.magnitude > 9)
+                if (rigidbody.velocity.magnitude > 9)
                 {
                     rigidbody.velocity = rigidbody.velocity.normalized * 9;
                 }
@@ -402,7 +399,7 @@ public class plane : MonoBehaviour
     {
         for (int i = 0; i < hitBoxList.Length; i++)
         {
-            hitBoxList[i].gameObject.collider.isTrigger = false;
+            hitBoxList[i].collider.isTrigger = false;
         }      
     }
 
@@ -410,7 +407,7 @@ public class plane : MonoBehaviour
     {
         for (int i = 0; i < hitBoxList.Length; i++)
         {
-            hitBoxList[i].gameObject.collider.isTrigger = true;
+            hitBoxList[i].collider.isTrigger = true;
         }
     }
 
@@ -462,7 +459,7 @@ public class plane : MonoBehaviour
                 }
                 else
                 {
-                    wheelList[i].transform.localScale = new Vector3(0, 0, 0);    
+                    wheelList[i].transform.localScale = Vector3.zero;    
                 }
             }
             else
@@ -473,7 +470,7 @@ public class plane : MonoBehaviour
                 }
                 else
                 {
-                    wheelList[i].transform.localScale = new Vector3(1, 1, 1);
+                    wheelList[i].transform.localScale = Vector3.one;
                 }
             }
         }       
@@ -488,14 +485,14 @@ public class plane : MonoBehaviour
                 if (hitBoxList[i].ishit)
                 {
                     state = PlaneState.Crashed;
-                    var guiTransform = GameObject.FindGameObjectWithTag("GameGUI").gameObject.transform;
+                    var guiTransform = GameObject.FindGameObjectWithTag("GameGUI").transform;
                     DOTween.Shake(() => guiTransform.position, x => guiTransform.position = x, 1f, 50, 20, 90, true); 
                     GameObject.FindGameObjectWithTag("GameGUI").GetComponent<GUICtrl>().CrashOverlay.SetActive(true);
 
-                    var uiControl = GameObject.FindGameObjectWithTag("ControlUI").gameObject.transform;
+                    var uiControl = GameObject.FindGameObjectWithTag("ControlUI").transform;
                     DOTween.Shake(() => uiControl.position, x => uiControl.position = x, 1f, 50, 20, 90, true); 
 
-                    GameObject go = (GameObject)Instantiate(fireEffect, new Vector3(transform.position.x, transform.position.y, transform.position.z), transform.rotation);
+                    GameObject go = (GameObject)Instantiate(fireEffect, transform.position, transform.rotation);
 					go.name = "frieingEffect";
                     go.transform.parent = transform;
 
@@ -566,7 +563,7 @@ public class plane : MonoBehaviour
 
                 planeExpEffect.GetComponent<ParticleSystem>().Play();
 
-                transform.localScale = new Vector3(0, 0, 0);
+                transform.localScale = Vector3.zero;
                 rigidbody.isKinematic = true;
                 flySound.Stop();
                 DestroyTime = 1;
