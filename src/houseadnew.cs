@@ -31,7 +31,7 @@ public class houseadnew : UIButtonColor
 	void Start () 
 	{
         // Renames the object four levels up, so at least four ancestors must exist or this throws.
-        base.gameObject.transform.parent.transform.parent.transform.parent.transform.parent.name = "housead";
+        transform.parent.parent.parent.parent.name = "housead";
         StartCoroutine(loadbanner());
 	}
 
@@ -53,8 +53,8 @@ public class houseadnew : UIButtonColor
             yield break;
         }
         string[] arr = www.text.Split(new string[] { "-vg-" }, StringSplitOptions.None);
-        bannerurl = arr[1].ToString();
-        www = new WWW(arr[2].ToString());
+        bannerurl = arr[1];
+        www = new WWW(arr[2]);
         // LoadImageIntoTexture replaces the size given here with the downloaded image's size. Later
         // banners load into the same texture.
         if (bannerimg == null)
@@ -63,13 +63,11 @@ public class houseadnew : UIButtonColor
         www.LoadImageIntoTexture(bannerimg);
         // resize banner calculations
         print("start " + Screen.width);
-        float ratioscale = 1f;
         newObjectWidth = bwidth;
         newObjectHeight = bheight;
-        Vector3 scale = new Vector3(Screen.width/800,Screen.height/600,1);
         loadedinfo = true;
         print("loadbanner");
-        base.gameObject.GetComponent<UITexture>().mainTexture = bannerimg;
+        GetComponent<UITexture>().mainTexture = bannerimg;
     }
 
     /// <summary>
